@@ -41,8 +41,13 @@ namespace QuaviVel.Stubs
 			listener.Prefixes.Add(prefix);
 			listener.Start();
 			Thread vlakno = new Thread(() => {
-				while (true)
-					Obsluz(listener.GetContext());
+				while (true) {
+					// Klient, který spojení zavřel dřív než odpověď došla, nesmí ukončit obsluhu dalších
+					try {
+						Obsluz(listener.GetContext());
+					} catch (Exception) {
+					}
+				}
 			});
 			vlakno.IsBackground = true;
 			vlakno.Start();
