@@ -30,6 +30,14 @@ namespace QuaviVel.Tests
 			string chyby = Pomocnik.Log("_ErrorLog.log");
 			Assert.Contains(" -  server odmítl", chyby);
 			Assert.DoesNotContain("SoapException:", chyby);
+
+			// Zamčený denní log: chyba zůstane v logu, nedostane se k volajícímu
+			string den = Path.Combine(Nastaveni.NastaveniAplikace.LogSlozkaLogu, DateTime.Now.ToString("yyyyMMdd"));
+			using (File.Open(den + "_ErrorLog.log", FileMode.Open, FileAccess.Read, FileShare.None))
+				Log.UlozChybu(new Exception("zamčeno"));
+			using (File.Open(den + ".log", FileMode.Open, FileAccess.Read, FileShare.None))
+				Log.ZalogujProvoz("zamčeno");
+			Assert.Contains("IOException", Pomocnik.Log("_ErrorLog.log"));
 		}
 
 		[Fact]
@@ -49,9 +57,13 @@ namespace QuaviVel.Tests
 			File.WriteAllText(novy, "");
 			File.SetLastWriteTimeUtc(stary, DateTime.UtcNow.AddDays(-30));
 			File.SetLastWriteTimeUtc(novy, DateTime.UtcNow.AddDays(-29));
+			string jiny = Path.Combine(nastaveni.LogSlozkaLogu, "poznamky.txt");
+			File.WriteAllText(jiny, "");
+			File.SetLastWriteTimeUtc(jiny, DateTime.UtcNow.AddDays(-30));
 			Log.ZalogujPripojeni(true);
 			Assert.False(File.Exists(stary));
 			Assert.True(File.Exists(novy));
+			Assert.True(File.Exists(jiny));
 
 			string logy = nastaveni.LogSlozkaLogu;
 			nastaveni.LogSlozkaLogu = Path.Combine(logy, "neexistuje");

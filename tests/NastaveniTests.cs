@@ -75,6 +75,10 @@ namespace QuaviVel.Tests
 			nastaveni.IdUzivatele = "N" + Guid.NewGuid().ToString("N");
 			Nastaveni.NacistServerNastaveni();
 			Assert.Equal(7, Nastaveni.ServerNastaveni.DobaPoslani);
+
+			// Proces, který nastavení aplikace ještě nečetl, je načte sám
+			nastaveni.UlozitNastaveni();
+			AppDomain.CreateDomain("bez nastavení", null, AppDomain.CurrentDomain.SetupInformation).DoCallBack(Nastaveni.NacistServerNastaveni);
 		}
 
 		[Fact]

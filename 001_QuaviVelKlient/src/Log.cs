@@ -99,8 +99,9 @@ namespace QuaviVel.Klient {
             if (Konfigurator.Nastaveni.NastaveniAplikace.LogVytvaretDebugLog && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu) && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu)) {
                 // The writer opens in append mode, so each entry is added to the day's existing
                 // file.
-                TextWriter logWriter = new StreamWriter(CestaKLoguChyb, true);
+                TextWriter logWriter = null;
                 try {
+                    logWriter = new StreamWriter(CestaKLoguChyb, true);
                     // The SOAP exception type prefix is removed so the server's message reads
                     // without it.
                     logWriter.WriteLine(DateTime.Now.ToString() + " - " + message.ToString().Replace("System.Web.Services.Protocols.SoapException:", ""));
@@ -110,8 +111,12 @@ namespace QuaviVel.Klient {
                     // of back to a file.
                     ZalogujNelzeZapsatError(ex);
                 }
-                logWriter.Close();
-                logWriter.Dispose(); 
+                finally {
+                    if(logWriter != null) {
+                        logWriter.Close();
+                        logWriter.Dispose(); 
+                    }
+                }
             }
         }
 
@@ -125,7 +130,7 @@ namespace QuaviVel.Klient {
             SmazStareLogy();
             if (Konfigurator.Nastaveni.NastaveniAplikace.LogVytvaretLogPripojeni && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu)) {
                 string zprava = string.Empty;
-                TextWriter logWriter = new StreamWriter(CestaKLoguPripojeni, true);
+                TextWriter logWriter = null;
                 // A null state falls to the default branch and logs that the connection could not
                 // be established.
                 switch(pripojeno) {
@@ -140,6 +145,7 @@ namespace QuaviVel.Klient {
                         break;
                 }
                 try {
+                    logWriter = new StreamWriter(CestaKLoguPripojeni, true);
                     logWriter.WriteLine(DateTime.Now.ToString() + " - " + zprava);
                 }
                 catch(Exception ex) {
@@ -147,8 +153,12 @@ namespace QuaviVel.Klient {
                     // off this failure leaves no record.
                     UlozChybu(ex);
                 }
-                logWriter.Close();
-                logWriter.Dispose(); 
+                finally {
+                    if(logWriter != null) {
+                        logWriter.Close();
+                        logWriter.Dispose(); 
+                    }
+                }
             }
         }
 
@@ -158,15 +168,20 @@ namespace QuaviVel.Klient {
         /// <param name="message">Textová zpráva, která se ukládá do logu provozu</param>
         public static void ZalogujProvoz(string message) {
             if (Konfigurator.Nastaveni.NastaveniAplikace.LogVytvaretLogProvozu && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu)) {
-                TextWriter logWriter = new StreamWriter(CestaKLoguProvozu, true);
+                TextWriter logWriter = null;
                 try {
+                    logWriter = new StreamWriter(CestaKLoguProvozu, true);
                     logWriter.WriteLine(DateTime.Now.ToString() + " - " + message);
                 }
                 catch(Exception ex) {
                     UlozChybu(ex);
                 }
-                logWriter.Close();
-                logWriter.Dispose();   
+                finally {
+                    if(logWriter != null) {
+                        logWriter.Close();
+                        logWriter.Dispose();   
+                    }
+                }
             }
         }
 
@@ -191,9 +206,9 @@ namespace QuaviVel.Klient {
         private static void SmazStareLogy() {
             try {
                 if(Konfigurator.Nastaveni.NastaveniAplikace.LogMazatStareSoubory && Konfigurator.Nastaveni.NastaveniAplikace.LogMazatPoDnech > 0 && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu)) {
-                    // This takes every entry in the log folder, not only files with the log
-                    // extension. Any exception ends the loop and goes to the error log.
-                    string[] logfiles = Directory.GetFileSystemEntries(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu);
+                    // Only files with the log extension are taken. Any exception ends the loop and
+                    // goes to the error log.
+                    string[] logfiles = Directory.GetFiles(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu, "*.log");
                     TimeSpan timeDiff = new TimeSpan();
                     // The check above requires a value greater than zero, so zero or a negative
                     // setting turns deletion off.

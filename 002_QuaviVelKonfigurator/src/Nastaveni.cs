@@ -314,13 +314,12 @@ namespace QuaviVel.Konfigurator
 			set { seznamAdresatu = value; }
 		}
 
-		private static Server.Server proxy;
+		private static Server.Server proxy = new Server.Server();
 		/// <summary>
 		/// XmlSerializer needs a parameterless constructor; keeping it private makes
 		/// NastaveniAplikace the only way for callers to get an instance.
 		/// </summary>
 		private Nastaveni(){
-			proxy = new Server.Server();
 		}
 
 		#region Metody
@@ -392,8 +391,8 @@ namespace QuaviVel.Konfigurator
 			/// </summary>
 			public static void NacistNastaveni() {
 				
-				// The private constructor runs here and replaces the shared static proxy, so each
-				// load resets its Url and auth header; deserialization also calls it once more.
+				// The private constructor runs here and deserialization calls it once more; the
+				// shared static proxy is created only once, so a load keeps its Url.
 				Nastaveni deserialized = new Nastaveni();
 				XmlSerializer xml = new XmlSerializer(typeof(Nastaveni));
 
