@@ -30,7 +30,7 @@ namespace QuaviVel.Klient {
                 // Month and day are zero-padded to two digits, so month 3 and day 7 become "03"
                 // and "07". All three log files of one day share this prefix, and each new day
                 // starts new files.
-                return string.Format("{0}{1:00}{2:00}", DateTime.Now.Year, DateTime.Now.Date.Month, DateTime.Now.Day);
+                return string.Format("{0}{1:00}{2:00}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             }
         }
 
@@ -96,7 +96,7 @@ namespace QuaviVel.Klient {
         /// </summary>
         /// <param name="message">Chybová zpráva nebo kompletní vyjímka, která se ukládá to logu chyb</param>
         public static void UlozChybu(Exception message) {
-            if (Konfigurator.Nastaveni.NastaveniAplikace.LogVytvaretDebugLog && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu) && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu)) {
+            if (Konfigurator.Nastaveni.NastaveniAplikace.LogVytvaretDebugLog && Directory.Exists(Konfigurator.Nastaveni.NastaveniAplikace.LogSlozkaLogu)) {
                 // The writer opens in append mode, so each entry is added to the day's existing
                 // file.
                 TextWriter logWriter = null;
@@ -212,7 +212,7 @@ namespace QuaviVel.Klient {
                     TimeSpan timeDiff = new TimeSpan();
                     // The check above requires a value greater than zero, so zero or a negative
                     // setting turns deletion off.
-                    int minDniProSmazani = Convert.ToInt32(Konfigurator.Nastaveni.NastaveniAplikace.LogMazatPoDnech);
+                    int minDniProSmazani = Konfigurator.Nastaveni.NastaveniAplikace.LogMazatPoDnech;
                     foreach(string soubor in logfiles) {
                         // Creation time is compared in UTC. Days counts whole days only, so an age
                         // of 2 days 23 hours counts as 2.

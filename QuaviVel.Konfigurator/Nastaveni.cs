@@ -61,7 +61,7 @@ namespace QuaviVel.Konfigurator
 
 		#region Konstanty pro nastaveni
 		/// <summary>
-		/// Static fields initialize in textual order, so this must stay above line 76, whose
+		/// Static fields initialize in textual order, so this must stay above souborSNastavenim, whose
 		/// initializer already uses configAdr; moved below, DefaultCestaSouboruNastaveni would see
 		/// null and the file path would become "nastaveni.xml" relative to the working folder. Ends
 		/// with a backslash, so names are appended directly.
